@@ -16,7 +16,7 @@ namespace B1LocalMachineFileFixer
 
             string fileToFix = args[0];
 
-            File.Copy(fileToFix, string.Format("{0}\\b1-local-machine_ElderixBackup{1}.xml", Path.GetDirectoryName(fileToFix), DateTime.Now.ToString("yyyyMMdd_HHmmss")));
+            File.Copy(fileToFix, Path.Combine(Path.GetDirectoryName(fileToFix), string.Format("b1-local-machine_ElderixBackup{0}.xml", DateTime.Now.ToString("yyyyMMdd_HHmmss"))));
 
             string serverToReplaceWith = args[1];
 
