@@ -22,9 +22,9 @@ namespace B1LocalMachineFileFixer
 
             XElement doc = XElement.Load(fileToFix);
 
-            var listDescendents = doc.Descendants().Where(x => x.Name == "leaf" && x.HasAttributes).ToList();
+            var leaves = doc.Descendants().Where(x => x.Name == "leaf" && x.HasAttributes).ToList();
 
-            XElement descendent = listDescendents.FirstOrDefault(x => x.Attributes().Any(y => y.Name == "name" && y.Value == "LicenseServer"));
+            XElement descendent = leaves.FirstOrDefault(x => x.Attributes().Any(y => y.Name == "name" && y.Value == "LicenseServer"));
 
             if(descendent == null)
             {
